@@ -39,7 +39,6 @@ public class butterMove : MonoBehaviour {
 		Push();
 		
 		dirChangeInterval = DirChangeInterval;
-		OnCollisionEnter2D (col);
 	}
 	
 	/// <summary>

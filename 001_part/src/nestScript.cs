@@ -105,10 +105,7 @@ public class nestScript : MonoBehaviour {
 						nest3.rigidbody2D.gravityScale = 5;
 					}
 				}
-				// Unlike the other three, this test lacks the check4 guard, so taps on a dying
-				// fourth nest still play sound and animate; check4 still keeps nestTotal from
-				// dropping twice.
-				if (hit.collider.tag == "nest4") {
+				if (hit.collider.tag == "nest4" && !check4) {
 					if (PlayerPrefs.GetInt ("vibrateOff") != 1) {
 						Handheld.Vibrate ();
 					}

@@ -47,8 +47,7 @@ public class startScript : MonoBehaviour {
 						float Rx = Random.Range (-8f, 10f);
 						float Ry = Random.Range (-15f, 15f);
 						Instantiate (brick, new Vector2 (Rx, Ry), Quaternion.identity);
-						// remaining counts every spawned wasp and butterfly; taps subtract from
-						// it.
+						// remaining counts every spawned wasp; taps subtract from it.
 						remaining += 1;
 						spawnWait = Random.Range (0.5f, 0.5f);
 						waveWait = Random.Range (0f, 0f);
@@ -72,7 +71,6 @@ public class startScript : MonoBehaviour {
 						// Min above max gives a value between -20 and -18, below the visible area.
 						float Ry2 = Random.Range (-18f, -20f);
 						Instantiate (brick3, new Vector2 (Rx2, Ry2), Quaternion.identity);
-						remaining += 1;
 						spawnWait2 = Random.Range (1f, 5f);
 						waveWait2 = Random.Range (5f, 10f);
 						yield return new WaitForSeconds (spawnWait2);
