@@ -178,8 +178,8 @@ namespace UnityEngine {
 				.Where(s => s.enabled && (!startedOnly || started.Contains(s))).ToList();
 		}
 
-		static void Each(string message, params object[] args) {
-			foreach (var script in Scripts(true)) Send(script, message, args);
+		static void Each(string message) {
+			foreach (var script in Scripts(true)) Send(script, message);
 		}
 
 		// Gravity and velocity move the bodies; two boxes that start to overlap, one of them with a
