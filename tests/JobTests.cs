@@ -165,12 +165,14 @@ public class JobTests : Game {
 		}
 		Host.Run(1);
 		Assert.Equal(0, Host.live.Count(o => o.tag.StartsWith("nest")));
+		Host.Touch(new Vector2(0, 22));
 		int left = Count("waspTemp");
 		Host.Run(1);
 		Assert.Equal(left, Count("waspTemp"));
 		Assert.True(Drawn("Wasps: " + left));
 		while (Count("waspTemp") > 0) Host.Tap("waspTemp");
 		Assert.True(Drawn("Well Done!"));
+		Assert.Equal("", errors.ToString());
 	}
 
 	[Fact]
@@ -216,6 +218,7 @@ public class JobTests : Game {
 		Host.Tap("waspTemp");
 		Assert.Equal(before + 0.48f, swarm.myTimer, 3);
 		Assert.Same(swarm.instanceGui4, Host.drawn[0].style);
+		Host.Touch(new Vector2(0, 22));
 		Host.Run(4);
 		Assert.Equal(1, Count("redwaspTemp"));
 		Host.Run(3);
@@ -229,6 +232,7 @@ public class JobTests : Game {
 		Assert.Equal(swarm.scoreTimer, PlayerPrefs.GetInt("Sscore1"));
 		Assert.Equal("Ann", PlayerPrefs.GetString("sname1"));
 		Assert.Equal("Advert2", Host.scene);
+		Assert.Equal("", errors.ToString());
 	}
 
 	[Fact]

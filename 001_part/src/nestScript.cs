@@ -60,7 +60,7 @@ public class nestScript : MonoBehaviour {
 						0).position), Vector2.zero);
 				// The check flag stops a nest already on its 0.8 s destroy delay from being
 				// counted again.
-				if (hit.collider.tag == "nest" && !check1) {
+				if (hit.collider != null && hit.collider.tag == "nest" && !check1) {
 					if (PlayerPrefs.GetInt ("vibrateOff") != 1) {
 						Handheld.Vibrate ();
 					}
@@ -77,7 +77,7 @@ public class nestScript : MonoBehaviour {
 						nest1.rigidbody2D.gravityScale = 5;
 					}
 				}
-				if (hit.collider.tag == "nest2" && !check2) {
+				if (hit.collider != null && hit.collider.tag == "nest2" && !check2) {
 					if (PlayerPrefs.GetInt ("vibrateOff") != 1) {
 						Handheld.Vibrate ();
 					}
@@ -91,7 +91,7 @@ public class nestScript : MonoBehaviour {
 						nest2.rigidbody2D.gravityScale = 5;
 					}
 				}
-				if (hit.collider.tag == "nest3" && !check3) {
+				if (hit.collider != null && hit.collider.tag == "nest3" && !check3) {
 					if (PlayerPrefs.GetInt ("vibrateOff") != 1) {
 						Handheld.Vibrate ();
 					}
@@ -105,7 +105,7 @@ public class nestScript : MonoBehaviour {
 						nest3.rigidbody2D.gravityScale = 5;
 					}
 				}
-				if (hit.collider.tag == "nest4" && !check4) {
+				if (hit.collider != null && hit.collider.tag == "nest4" && !check4) {
 					if (PlayerPrefs.GetInt ("vibrateOff") != 1) {
 						Handheld.Vibrate ();
 					}

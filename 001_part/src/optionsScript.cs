@@ -8,10 +8,7 @@ public class optionsScript : MonoBehaviour {
 	{
 	}
 
-	/// <summary>
-	/// Unity only calls OnGUI with that exact casing, so OnGui is not invoked by the engine.
-	/// </summary>
-	public virtual void OnGui ()
+	public virtual void OnGUI ()
 	{
 		GUI.Label (new Rect (200, 150, 800, 1200), string.Empty, guiInstance);
 		if (GUI.Button (new Rect (300, 1570, 580, 170), "Back", guiInstance)) {

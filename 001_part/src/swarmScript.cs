@@ -51,24 +51,28 @@ public class swarmScript : MonoBehaviour {
 			
 			if (r == 1) {
 				audio.loop = true;
-				// PlayOneShot ignores audio.loop, so the chosen song plays once.
-				audio.PlayOneShot (startSong);
+				audio.clip = startSong;
+				audio.Play ();
 			}
 			if (r == 2) {
 				audio.loop = true;
-				audio.PlayOneShot (startSong2);
+				audio.clip = startSong2;
+				audio.Play ();
 			}
 			if (r == 3) {
 				audio.loop = true;
-				audio.PlayOneShot (startSong3);
+				audio.clip = startSong3;
+				audio.Play ();
 			}
 			if (r == 4) {
 				audio.loop = true;
-				audio.PlayOneShot (startSong4);
+				audio.clip = startSong4;
+				audio.Play ();
 			}
 			if (r == 5) {
 				audio.loop = true;
-				audio.PlayOneShot (startSong5);
+				audio.clip = startSong5;
+				audio.Play ();
 			}
 		}
 
@@ -130,25 +134,30 @@ public class swarmScript : MonoBehaviour {
 			if (Input.GetTouch (0).phase == TouchPhase.Began) {
 				hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (Input.GetTouch (
 						0).position), Vector2.zero);
-				if (hit.collider.tag == "waspTemp") {
+				if (hit.collider != null && hit.collider.tag == "waspTemp") {
 					if (PlayerPrefs.GetInt ("vibrateOff") != 1) {
 						Handheld.Vibrate ();
 					}
 					Destroy (hit.transform.gameObject);
 					instance = Instantiate (squishPrefab, hit.transform.position, hit.transform.rotation) as GameObject;
 					Destroy (instance.gameObject, 1);
-					// Also flashes the time in the bonus style for half a second.
-					myTimer += 0.5f;
-					StartCoroutine (Textscore ());
+					// Also flashes the time in the bonus style for half a second. Once time has run
+					// out the countdown is frozen, so no time is added.
+					if (spawnStop != true) {
+						myTimer += 0.5f;
+						StartCoroutine (Textscore ());
+					}
 				}
-				else if (hit.collider.tag == "redwaspTemp") {
+				else if (hit.collider != null && hit.collider.tag == "redwaspTemp") {
 					if (PlayerPrefs.GetInt ("vibrateOff") != 1) {
 						Handheld.Vibrate ();
 					}
 					Destroy (hit.transform.gameObject);
 					instance = Instantiate (squishPrefab, hit.transform.position, hit.transform.rotation) as GameObject;
 					Destroy (instance.gameObject, 1);
-					myTimer += 5f;
+					if (spawnStop != true) {
+						myTimer += 5f;
+					}
 				}
 			}
 		}

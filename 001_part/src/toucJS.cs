@@ -37,7 +37,7 @@ public class toucJS : MonoBehaviour {
 			if (Input.GetTouch (0).phase == TouchPhase.Began) {
 				hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (Input.GetTouch (
 						0).position), Vector2.zero);
-				if (hit.collider.tag == "waspTemp") {
+				if (hit.collider != null && hit.collider.tag == "waspTemp") {
 					if (PlayerPrefs.GetInt ("vibrateOff") != 1) {
 						Handheld.Vibrate ();
 					}

@@ -10,7 +10,7 @@ public class showAd2 : MonoBehaviour {
 	{
 
 		StartCoroutine (TestCoroutine ());
-		testConnection ();
+		StartCoroutine (testConnection ());
 	}
 
 	IEnumerator testConnection()
