@@ -46,14 +46,9 @@ public class butterMove : MonoBehaviour {
 	/// force (10, 5).
 	/// </summary>
 	void Push() {
-		float move;
-		move = Random.Range(minForce, maxForce);
-		
-		float moveX;
-		moveX = Random.Range(-9f, 9f);
-		
-		float moveY;
-		moveY = Random.Range(1f, 3f);
+		float move = Random.Range(minForce, maxForce);
+		float moveX = Random.Range(-9f, 9f);
+		float moveY = Random.Range(1f, 3f);
 		rigidbody2D.AddForce(move * new Vector2(moveX, moveY));
 	}
 	void OnCollisionEnter2D ( Collision2D col ) {

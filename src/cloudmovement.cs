@@ -21,14 +21,7 @@ void Update () {
 }
 
 void Push() {
-		float move;
-		move = Random.Range(minForce, maxForce);
-		
-		float moveX;
-		moveX = Random.Range(-20f, -20f);
-		
-		float moveY;
-		moveY = gameObject.transform.position.y;
+		float move = Random.Range(minForce, maxForce);
 		
     	// Applied every frame, so the cloud keeps speeding up to the left.
     	rigidbody2D.AddForce(move * new Vector2(-1, 0));

@@ -100,17 +100,13 @@ public class guiscript : MonoBehaviour {
 				// Tapping a wasp here only shows a popup; this script never changes the score or
 				// the wasp count for it.
 				if(hit.collider!=null && hit.collider.tag=="waspTemp"){
-					GameObject clone;
-					clone=null;
-					clone=Instantiate(textPrefab,new Vector3(-3.74f,22.3f,-4),Quaternion.identity) as GameObject;
+					GameObject clone=Instantiate(textPrefab,new Vector3(-3.74f,22.3f,-4),Quaternion.identity) as GameObject;
 					Destroy(clone,0.5f);
 					
 				}
 				else if (hit.collider!=null && hit.collider.tag=="butter"){
 					Destroy(hit.transform.gameObject, 0.1f);
-					GameObject clone;
-					clone=null;
-					clone=Instantiate(buttertextPrefab,new Vector3(-3.74f,22.3f,-4),Quaternion.identity) as GameObject;
+					GameObject clone=Instantiate(buttertextPrefab,new Vector3(-3.74f,22.3f,-4),Quaternion.identity) as GameObject;
 					Destroy(clone,0.5f);
 					// Each butterfly hit costs 50 points, and the score can go below zero.
 					score=score-50;

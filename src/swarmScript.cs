@@ -165,19 +165,18 @@ public class swarmScript : MonoBehaviour {
 
 	public virtual void OnGUI ()
 	{
-		bool test = true;
 		GUIStyle labelStyle = new GUIStyle();
 		labelStyle.fontSize = 60;
 		// Above 3 seconds the normal style is used, below it the warning style; a bonus overrides
 		// both.
 		if (myTimer > 3) {
-			if (plusscore != test) {
+			if (plusscore != true) {
 				GUI.Label (new Rect (220, 0, 650, 200), "Time: " + myTimer.ToString ("F1"), instanceGui3);
 			} else {
 				GUI.Label (new Rect (220, 0, 650, 200), "Time: " + myTimer.ToString ("F1"), instanceGui4);
 			}
 		} else {
-			if (plusscore != test) {
+			if (plusscore != true) {
 				GUI.Label (new Rect (220, 0, 650, 200), "Time: " + myTimer.ToString ("F1"), instanceGui2);
 			} else {
 				GUI.Label (new Rect (220, 0, 650, 200), "Time: " + myTimer.ToString ("F1"), instanceGui4);
@@ -185,7 +184,7 @@ public class swarmScript : MonoBehaviour {
 		}
 		// End screen: the score is saved only when the player has replaced the placeholder name.
 		if (myTimer <= 0) {
-			pname = (string)GUI.TextField (new Rect (140, 1300, 800, 300), pname, instanceGui);
+			pname = GUI.TextField (new Rect (140, 1300, 800, 300), pname, instanceGui);
 			if (GUI.Button (new Rect (250, 970, 580, 170), "Submit score", instanceGui)) {
 				if (pname != "Enter your name") {
 					swarmScore (pname, scoreTimer);
@@ -208,8 +207,7 @@ public class swarmScript : MonoBehaviour {
 
 	public virtual void Increment ()
 	{
-		bool test = true;
-		if (spawnStop != test) {
+		if (spawnStop != true) {
 			scoreTimer = scoreTimer + incrementBy;
 		}
 	}

@@ -18,9 +18,7 @@ public class toucJS : MonoBehaviour {
 	public toucJS ()
 	{
 		speed = 4;
-		RaycastHit2D _hit;
-		_hit = default (RaycastHit2D);
-		this.hit = _hit;
+		hit = default (RaycastHit2D);
 		splatTextLocY = 22;
 		splatTextLocX = -10;
 	}
@@ -44,8 +42,8 @@ public class toucJS : MonoBehaviour {
 					Destroy (hit.transform.gameObject);
 					// Each wasp is worth 10 points and lowers the GUI wasp count and remaining by
 					// one each.
-					scoreInstance.score = scoreInstance.score += 10;
-					scoreInstance.waspCount = scoreInstance.waspCount -= 1;
+					scoreInstance.score += 10;
+					scoreInstance.waspCount -= 1;
 					instance = Instantiate (squishPrefab, hit.transform.position, hit.transform.rotation) as GameObject;
 					// The squish effect is removed after one second.
 					Destroy (instance.gameObject, 1);

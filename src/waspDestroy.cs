@@ -11,7 +11,6 @@ public class waspDestroy : MonoBehaviour {
 
 	public virtual void Update ()
 	{
-		bool test = true;
 		// Both references must be found on mainCamera; otherwise the wasp stays and a message is
 		// logged every frame.
 		if (guiInstance != null && swarmInstance != null) {
@@ -19,7 +18,7 @@ public class waspDestroy : MonoBehaviour {
 				Destroy (gameObject);
 			}
 			// In swarm mode all wasps vanish when time runs out.
-			if (swarmInstance.spawnStop == test) {
+			if (swarmInstance.spawnStop == true) {
 				Destroy (gameObject);
 			}
 		} else {
