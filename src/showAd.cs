@@ -12,7 +12,7 @@ public class showAd : MonoBehaviour {
 	{
 
 		StartCoroutine (TestConnection ());
-		StartCoroutine (TestCoroutine ());
+		StartCoroutine (ShowAdAndLeave ());
 	}
 	
 	IEnumerator TestConnection()
@@ -30,7 +30,7 @@ public class showAd : MonoBehaviour {
 		
 	}
 	
-	IEnumerator TestCoroutine()
+	IEnumerator ShowAdAndLeave()
 	{
 
 		// Gives the ad service five seconds to get ready. If no ad is ready by then, the scene

@@ -9,7 +9,7 @@ public class showAd2 : MonoBehaviour {
 	private void Start()
 	{
 
-		StartCoroutine (TestCoroutine ());
+		StartCoroutine (ShowAdAndLeave ());
 		StartCoroutine (testConnection ());
 	}
 
@@ -29,7 +29,7 @@ public class showAd2 : MonoBehaviour {
 		
 	}
 	
-	IEnumerator TestCoroutine()
+	IEnumerator ShowAdAndLeave()
 	{
 
 		// Five-second wait before the ad check. If no ad is ready, HighScore opens straight away.
