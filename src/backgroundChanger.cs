@@ -14,10 +14,8 @@ public GameObject brick5;
 void Start () {
 
 		// Wild card for our game world cloud formations e.g. randomized
-		int brickSelect;
-		
 		// The integer Range excludes its maximum, so this yields 0, 1 or 2, one per layout below.
-		brickSelect = Random.Range(0,3);
+		int brickSelect = Random.Range(0,3);
 		// Add next cloud formation to our worldSpace configuration
 		if (brickSelect == 0) {
         	Instantiate (brick, new Vector2 (6.992f, 0.20631f), Quaternion.identity);

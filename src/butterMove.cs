@@ -66,13 +66,11 @@ public class butterMove : MonoBehaviour {
 		}
 	
 	else if(col.gameObject.tag == "topScreen"){
-			GameObject butterTime = null;
-			
 			if(PlayerPrefs.GetInt("soundOff") != 1) {
 				audio.PlayOneShot(waspUp);
 			}
 			
-			butterTime = Instantiate(buttertextPrefab,new Vector3(18.532f,22.3f,-4), Quaternion.identity)as GameObject;
+			GameObject butterTime = Instantiate(buttertextPrefab,new Vector3(18.532f,22.3f,-4), Quaternion.identity)as GameObject;
 			// The text marker is removed after half a second.
 			Destroy(butterTime, 0.5f);
 			
